@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class ReloadMap : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	public void ReloadMapr(){
+		// Reloads the current scene from scratch.
+		Application.LoadLevel(Application.loadedLevel);
+		Debug.Log ("a");
+				
+	}
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
