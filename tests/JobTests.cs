@@ -42,6 +42,7 @@ static class Play {
 public class JobTests {
 	[Fact]
 	public void StartSaysAnUnknownObjectAndGoesOn() {
+		Time.timeScale = 1;
 		Console.SetIn(new StringReader("click Nowhere OpenMid\nclick MenuButtons OpenMid\n"));
 		var lines = Output(() => typeof(Scenes).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] })).Split('\n');
 		Assert.Equal("no active object Nowhere", lines[1]);
