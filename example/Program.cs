@@ -1,4 +1,4 @@
-// The host: loads the first level, then runs the commands of standard input, printing the scene after each.
+// The host: runs the commands of standard input.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -23,7 +23,6 @@ while ((line = Console.ReadLine()) != null) {
 			case "frames":
 				for (int i = int.Parse(words[1]); i > 0; i--) Application.Frame(float.Parse(words[2], CultureInfo.InvariantCulture));
 				break;
-			default: Console.WriteLine("unknown command " + words[0]); break;
 		}
 	} catch (Exception e) {
 		Console.WriteLine(e.Message);

@@ -1,4 +1,4 @@
-// Lays out in plain code what the scene and prefab files would hold: what the scripts find or are wired to.
+// Lays out in plain code what the scene and prefab files would hold.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -69,7 +69,6 @@ public static class Scenes {
 		for (int i = 1; i <= 3; i++) Make("Box" + i).AddComponent<CollideWithThebox>().FinalGO = dropOff;
 	}
 
-	// Buggy1 and BuggyOne carry the probed child at fdDomeDrone/Ufo_holder/ufo, the others at fdDomeDrone.
 	static void Vehicle(string name, bool ufo) {
 		var vehicle = Make(name);
 		var probed = Make("fdDomeDrone", true, vehicle);

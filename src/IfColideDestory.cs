@@ -6,6 +6,7 @@ public class IfColideDestory : MonoBehaviour {
 
 		// Touching this trigger with a "Me" object restarts the current scene.
 		if(other.gameObject.tag == "Me"){
+			Time.timeScale = 1;
 			Application.LoadLevel(Application.loadedLevel);
 			
 		}

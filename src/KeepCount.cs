@@ -6,8 +6,16 @@ public class KeepCount : MonoBehaviour {
 	public int TestAmount = 1;
 
 
+	static KeepCount kept;
+
 	void Awake () {
 		// Survives scene loads so TestAmount, the chosen vehicle, carries into the level.
+		// The copy that a return to this scene brings removes itself, so one vehicle spawns.
+		if (kept) {
+			Destroy (gameObject);
+			return;
+		}
+		kept = this;
 		DontDestroyOnLoad (this);
 
 	}

@@ -9,6 +9,7 @@ public class ReloadMap : MonoBehaviour {
 
 	public void ReloadMapr(){
 		// Reloads the current scene from scratch.
+		Time.timeScale = 1;
 		Application.LoadLevel(Application.loadedLevel);
 		Debug.Log ("a");
 				

@@ -7,9 +7,17 @@ using System.Reflection;
 namespace UnityEngine {
 	public class Object {
 		public string name;
+		internal bool destroyed;
+
+		// As in Unity, a destroyed object tests false.
+		public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
 
 		public static void Destroy(Object o) {
-			if (o is GameObject g) g.transform.Detach();
+			o.destroyed = true;
+			if (o is GameObject g) {
+				g.transform.Detach();
+				g.components.ForEach(c => c.destroyed = true);
+			}
 			else if (o is Component c) c.gameObject.components.Remove(c);
 		}
 
@@ -56,7 +64,6 @@ namespace UnityEngine {
 			foreach (var c in components.ToArray()) c.Call(method, value);
 		}
 
-		// A name with '/' is the end of a path through parents.
 		public static GameObject Find(string name) {
 			return ActiveObjects().FirstOrDefault(o => ("/" + o.Path()).EndsWith("/" + name));
 		}
@@ -166,7 +173,6 @@ namespace UnityEngine {
 			foreach (var o in GameObject.ActiveObjects().ToList()) o.SendMessage("OnLevelWasLoaded", level);
 		}
 
-		// No browser here: the URL is printed.
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }
 
 		// Host member: runs one frame of the given seconds.

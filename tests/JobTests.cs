@@ -8,7 +8,6 @@ using static Play;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The engine's state is static: each test starts from a level load, nothing kept.
 static class Play {
 	static Play() { Scenes.Register(); }
 
@@ -63,7 +62,7 @@ public class JobTests {
 		b.ShowSS();
 		Assert.True(On("SSimage") && !On("LevelsCanvas"));
 		b.CloseStartOptions();
-		Assert.Equal("Normals", string.Join(",", new[] { "Normals", "DayTimes", "Mids", "LevelS", "SSimage" }.Where(On)));
+		Assert.True(On("Normals") && !On("DayTimes") && !On("Mids") && !On("LevelS") && !On("SSimage"));
 		b.Aboutt();
 		Assert.True(On("aboutimg"));
 		b.Aboutt();
@@ -95,8 +94,9 @@ public class JobTests {
 		Script<GameButtons>("LevelButtons").RestartGame();
 		Assert.True(Time.timeScale == 1 && On("Box1"));
 		Touch("Box1", "Me");
+		Time.timeScale = 0;
 		Assert.Equal("a\n", Output(() => Script<ReloadMap>("ReloadMap").ReloadMapr()));
-		Assert.True(On("Box1"));
+		Assert.True(Time.timeScale == 1 && On("Box1"));
 		Touch("Box1", "Me");
 		Touch("Hazard", "Player");
 		Assert.False(On("Box1"));
@@ -154,10 +154,6 @@ public class JobTests {
 		Assert.True(On("BuggyFive(Clone)"));
 		Level(2, 3);
 		Assert.Equal(Position("City/SpawnPoint"), Position("Buggy3(Clone)"));
-	}
-
-	[Fact]
-	public void TestAmountOutsideOneToFiveSpawnsNothing() {
 		Level(1, 6);
 		Assert.DoesNotContain(GameObject.ActiveObjects(), o => o.name.EndsWith("(Clone)"));
 	}
@@ -213,5 +209,8 @@ public class JobTests {
 		Application.LoadLevel(1);
 		Application.LoadLevel(5);
 		Assert.True(On("GameLevels") && On("MenuMusic") && !On("PauseMenu"));
+		Application.LoadLevel(0);
+		Application.LoadLevel(1);
+		Assert.Single(GameObject.ActiveObjects(), o => o.name == "BuggyOne(Clone)");
 	}
 }
