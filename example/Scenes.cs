@@ -65,7 +65,7 @@ public static class Scenes {
 		Make("ReloadMap").AddComponent<ReloadMap>();
 		Make("Hazard").AddComponent<IfColideDestory>();
 		var dropOff = Make("DropOff");
-		dropOff.AddComponent<llideWithTheBoxFinDropOffCo>();
+		dropOff.AddComponent<CollideWithTheBoxFinDropOff>();
 		for (int i = 1; i <= 3; i++) Make("Box" + i).AddComponent<CollideWithThebox>().FinalGO = dropOff;
 	}
 

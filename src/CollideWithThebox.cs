@@ -9,7 +9,7 @@ public class CollideWithThebox : MonoBehaviour {
 		if(other.gameObject.tag == "Me"){
 			// Each box touched by a "Me" object adds one to the drop-off counter, then removes
 			// itself so it counts once.
-			FinalGO.GetComponent<llideWithTheBoxFinDropOffCo>().addupToPass++;
+			FinalGO.GetComponent<CollideWithTheBoxFinDropOff>().addupToPass++;
 			Destroy(this.gameObject);
 		}
 	}

@@ -187,7 +187,7 @@ public class JobTests {
 		Touch("Box1", "Me");
 		Touch("Box2", "Me");
 		Touch("Box3", "Player");
-		Assert.Equal(2, Script<llideWithTheBoxFinDropOffCo>("DropOff").addupToPass);
+		Assert.Equal(2, Script<CollideWithTheBoxFinDropOff>("DropOff").addupToPass);
 		Assert.True(!On("Box1") && !On("Box2") && On("Box3"));
 	}
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class llideWithTheBoxFinDropOffCo : MonoBehaviour {
+public class CollideWithTheBoxFinDropOff : MonoBehaviour {
 
 	// Boxes dropped off so far; each CollideWithThebox wired to this object adds one.
 	public int addupToPass;
