@@ -27,11 +27,11 @@ public void RestartGame() {
 		
 	}
 
-	bool sloMoNigga;
+	bool isSlowMo;
 	public void SlowMotion(){ 
 		// Toggles between 0.35x and normal speed, tinting this button grey while slowed.
-		sloMoNigga = !sloMoNigga;
-		if(sloMoNigga){
+		isSlowMo = !isSlowMo;
+		if(isSlowMo){
 			Time.timeScale = .35f;
 			GetComponent<Image>().color = Color.grey;
 
